@@ -342,7 +342,7 @@ public class InGameUI : MonoBehaviour {
 	/// </summary>
 	void Update () {
 
-		LevelScore.text = scoreCounter.ToString ();
+		LevelScore.text = Score.ToString ();
 		// The countdown runs only while the round is started and neither paused nor over.
 		// TimeTaken grows by the same amount, so for a 200 s level, 50 s left means TimeTaken is
 		// about 150.
@@ -454,8 +454,8 @@ public class InGameUI : MonoBehaviour {
 			GameObject.FindGameObjectWithTag ("Player").GetComponent<RCCCarControllerV2> ().engineSoundOn.enabled= false;
 		Pauseanim.SetBool ("NoExit",false);	
 		Pauseanim.SetBool ("Exit",true);
-		// Pause, like the end dialogs, freezes time after a 2 s delay; Resume sets timeScale back
-		// to 1 straight away.
+		// Pause, like the end dialogs, freezes time after a 2 s delay; Resume cancels that delay
+		// and sets timeScale back to 1 straight away.
 		Invoke ("TimeScaleZero", 2f);
 		isGamePaused = true;
 		isGameStart = false;
@@ -474,6 +474,7 @@ DeActiveAll (false);
 		GameObject.FindGameObjectWithTag ("Player").GetComponent<RCCCarControllerV2> ().engineSoundOn.enabled= true;
 		isGamePaused = false;
 		isGameStart = true;
+		CancelInvoke ("TimeScaleZero");
 		Time.timeScale = 1;
 		DeActiveAll (true);
 	}

@@ -94,8 +94,8 @@ public class VehicleSelection : MonoBehaviour {
 	}
 	public void Unlock(){
 		aud.PlayOneShot (clp);
-		// Strictly greater: a balance equal to the price is refused and opens the cash dialog.
-		if (PlayerPrefs.GetInt ("TotalEarning") > currCarPrice) {
+		// A balance equal to the price is enough; a lower one opens the cash dialog.
+		if (PlayerPrefs.GetInt ("TotalEarning") >= currCarPrice) {
 			PlayerPrefs.SetInt ("TotalEarning", PlayerPrefs.GetInt ("TotalEarning") - currCarPrice);
 			PlayerPrefs.SetInt("Unlocked" + i,i);
 		} else {
