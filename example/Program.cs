@@ -204,7 +204,7 @@ public class Host {
 		var mount = Add<Setpos> ("CameraMount");
 		mount.target = ui.Cars[0];
 		mount.target1 = ui.Cars[1];
-		Add<LookAtTarget> ("Arrow").transform.position = new Vector3 (0, 5, 0);
+		Add<LookAtTarget> ("Arrow").transform.position = new Vector3 (30, 5, 0);
 		Add<TakeScreenshot> ("Screenshot");
 	}
 
