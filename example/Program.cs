@@ -98,14 +98,14 @@ public class Host {
 			if (go.GetComponent<Animator> ()?.GetBool ("Exit") == true) {
 				Console.WriteLine ("dialog " + go.name + " open");
 			}
-			if (go.GetComponent<Text> () != null) {
-				Console.WriteLine ("text " + go.name + ": " + go.GetComponent<Text> ().text);
+			if (go.GetComponent<Text> () is Text text) {
+				Console.WriteLine ("text " + go.name + ": " + text.text);
 			}
-			if (go.GetComponent<Slider> () != null) {
-				Console.WriteLine ("slider " + go.name + ": " + go.GetComponent<Slider> ().value);
+			if (go.GetComponent<Slider> () is Slider slider) {
+				Console.WriteLine ("slider " + go.name + ": " + slider.value);
 			}
-			if (go.GetComponent<Button> () != null) {
-				Console.WriteLine ("button " + go.name + (go.GetComponent<Button> ().interactable ? "" : " not") + " interactable");
+			if (go.GetComponent<Button> () is Button button) {
+				Console.WriteLine ("button " + go.name + (button.interactable ? "" : " not") + " interactable");
 			}
 			if (go.name == "Loading") {
 				Console.WriteLine ("loading screen");

@@ -64,9 +64,9 @@ public class GarageTests : HostTest {
 	public void SwipesTurnTheGarageAndRoundCameras () {
 		Garage ();
 		Run ("touch Began 0 0", "touch Moved 100 3000");
-		Assert.Equal ((0f, 1f, -20f), (Find ("GarageCamera").transform.eulerAngles.x, Find ("GarageCamera").transform.eulerAngles.y, Find ("GarageCamera").transform.eulerAngles.z));
+		Assert.Equal (new Vector3 (0, 1, -20), Find ("GarageCamera").transform.eulerAngles);
 		Run ("click Select", "click Level3", "frames 1", "touch Began 0 0", "touch Moved 100 -300");
-		Assert.Equal ((0f, 1f, 3f), (Find ("RoundCamera").transform.eulerAngles.x, Find ("RoundCamera").transform.eulerAngles.y, Find ("RoundCamera").transform.eulerAngles.z));
+		Assert.Equal (new Vector3 (0, 1, 3), Find ("RoundCamera").transform.eulerAngles);
 	}
 }
 
