@@ -22,7 +22,7 @@ public class Swiper : MonoBehaviour
 		roty = originRot.y;
 	}
 
-	void FixedUpdate ()
+	void Update ()
 	{
 		foreach (Touch t in Input.touches) {
 			if (t.phase == TouchPhase.Began) {
@@ -31,7 +31,7 @@ public class Swiper : MonoBehaviour
 				float dx = initTouch.position.x - t.position.x;
 				float dy = initTouch.position.y - t.position.y;
 				// Uses the full offset from where the touch began rather than the change since the
-				// last step, so holding a finger still off-origin keeps turning the camera.
+				// last frame, so holding a finger still off-origin keeps turning the camera.
 				rotz -= dy * Time.deltaTime * rotSpeed * dir;
 				roty += dx * Time.deltaTime * rotSpeed * dir;
 				// Only the z angle is clamped to ±20 degrees; y turns freely.

@@ -23,7 +23,7 @@ public class Swiper1 : MonoBehaviour
 		roty = originRot.y;
 	}
 
-	void FixedUpdate ()
+	void Update ()
 	{
 		foreach (Touch t in Input.touches) {
 			if (t.phase == TouchPhase.Began) {

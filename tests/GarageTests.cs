@@ -67,6 +67,8 @@ public class GarageTests : HostTest {
 		Assert.Equal (new Vector3 (0, 1, -20), Find ("GarageCamera").transform.eulerAngles);
 		Run ("click Select", "click Level3", "frames 1", "touch Began 0 0", "touch Moved 100 -300");
 		Assert.Equal (new Vector3 (0, 1, 3), Find ("RoundCamera").transform.eulerAngles);
+		Run ("click StartOk", "click BtnPause", "frames 100", "touch Began 500 500", "click BtnResume", "touch Moved 600 200");
+		Assert.Equal (new Vector3 (0, 2, 6), Find ("RoundCamera").transform.eulerAngles);
 	}
 }
 
