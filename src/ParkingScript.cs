@@ -66,7 +66,7 @@ public class ParkingScript : MonoBehaviour {
 	/// <summary>
 	/// Makes sure the park bonus is added only once per scene, even over several spots.
 	/// </summary>
-	bool chk ;
+	bool parkScoreAdded ;
 	void Start () {
 		
 	}
@@ -74,21 +74,19 @@ public class ParkingScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (GameObject.FindGameObjectWithTag ("Parking") != null) {
-			Vector3 heading = transform.TransformDirection (Vector3.forward);
 			parkingarea = GameObject.FindGameObjectWithTag ("Parking");
-			Vector3 difference = parkingarea.transform.position - transform.position;
 			dot = Vector3.Dot (transform.forward, parkingarea.transform.forward);
 
 		} 
-		Vector3 downward = transform.TransformDirection (Vector3.up);
+		Vector3 upward = transform.TransformDirection (Vector3.up);
 
-		Debug.DrawRay (new Vector3(transform.position.x,transform.position.y-2,transform.position.z), -downward*(2), Color.green);
+		Debug.DrawRay (new Vector3(transform.position.x,transform.position.y-2,transform.position.z), -upward*2, Color.green);
 
 		// Casts 2 units down from 2 units below the pivot to find the spot under the truck.
-		if (Physics.Raycast (new Vector3(transform.position.x,transform.position.y-2,transform.position.z),-(downward), out hit, 2f)) {
+		if (Physics.Raycast (new Vector3(transform.position.x,transform.position.y-2,transform.position.z),-upward, out hit, 2f)) {
 
 			if (hit.collider.tag == "Parking") {
-				parking = (hit.collider.gameObject);
+				parking = hit.collider.gameObject;
 				parkslider.SetActive (true);
 				// Lowers the slider by 5 per frame, so from 100 it reaches 0 after 20 frames in a
 				// row over the spot, whatever the frame rate. Leaving the spot resets it to 100.
@@ -96,9 +94,9 @@ public class ParkingScript : MonoBehaviour {
 				if (parkslider.GetComponent<Slider> ().value == 0) {
 
 					carcanvas.SetActive (false);
-					if (!chk) {
+					if (!parkScoreAdded) {
 						GameObject.FindGameObjectWithTag ("GameUI").GetComponent<InGameUI> ().ParkScore ();
-					chk =true;
+					parkScoreAdded =true;
 					}
 					Park ();
 					if (i < parkings.Length) {
