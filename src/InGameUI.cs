@@ -173,7 +173,7 @@ public class InGameUI : MonoBehaviour {
 		switch (PlayerPrefs.GetInt("Level")) {
 			case (3):
 		GameObject.FindGameObjectWithTag ("Player").transform.position = spawns [0].position;
-		GameObject.FindGameObjectWithTag ("Player").transform.rotation = spawns [0].transform.rotation;
+		GameObject.FindGameObjectWithTag ("Player").transform.rotation = spawns [0].rotation;
 		Leveltexts [0].SetActive (true);
 		
 				Levelsdata[0].SetActive(true);
@@ -183,7 +183,7 @@ public class InGameUI : MonoBehaviour {
 			case(4):
 			 
 			GameObject.FindGameObjectWithTag ("Player").transform.position = spawns [1].position;
-			GameObject.FindGameObjectWithTag ("Player").transform.rotation = spawns [1].transform.rotation;
+			GameObject.FindGameObjectWithTag ("Player").transform.rotation = spawns [1].rotation;
 			Leveltexts [1].SetActive (true);
 				// Car 0 and car 1 each have their own log-load objects; levels 3, 8 and 13 turn
 				// none on, so the load arrays are indexed one step behind from level 9 on.
@@ -199,7 +199,7 @@ public class InGameUI : MonoBehaviour {
 		break;
 			case(5):
 			GameObject.FindGameObjectWithTag ("Player").transform.position = spawns [2].position;
-			GameObject.FindGameObjectWithTag ("Player").transform.rotation = spawns [2].transform.rotation;
+			GameObject.FindGameObjectWithTag ("Player").transform.rotation = spawns [2].rotation;
 				if(PlayerPrefs.GetInt("SelectedCar")==0){
 					truck1logslevel[1].SetActive(true);
 				}
@@ -213,7 +213,7 @@ public class InGameUI : MonoBehaviour {
 		break;
 			case(6):
 			GameObject.FindGameObjectWithTag ("Player").transform.position = spawns [3].position;
-			GameObject.FindGameObjectWithTag ("Player").transform.rotation = spawns [3].transform.rotation;
+			GameObject.FindGameObjectWithTag ("Player").transform.rotation = spawns [3].rotation;
 				if(PlayerPrefs.GetInt("SelectedCar")==0){
 					truck1logslevel[2].SetActive(true);
 				}
@@ -227,7 +227,7 @@ public class InGameUI : MonoBehaviour {
 		break;
 			case(7):
 			GameObject.FindGameObjectWithTag ("Player").transform.position = spawns [4].position;
-			GameObject.FindGameObjectWithTag ("Player").transform.rotation = spawns [4].transform.rotation;
+			GameObject.FindGameObjectWithTag ("Player").transform.rotation = spawns [4].rotation;
 			Leveltexts [4].SetActive (true);
 				if(PlayerPrefs.GetInt("SelectedCar")==0){
 					truck1logslevel[3].SetActive(true);
@@ -241,7 +241,7 @@ public class InGameUI : MonoBehaviour {
 		break;
 			case(8):
 			GameObject.FindGameObjectWithTag ("Player").transform.position = spawns [5].position;
-			GameObject.FindGameObjectWithTag ("Player").transform.rotation = spawns [5].transform.rotation;
+			GameObject.FindGameObjectWithTag ("Player").transform.rotation = spawns [5].rotation;
 			Leveltexts [5].SetActive (true);
 				Levelsdata[5].SetActive(true);
 			TotalGameTime = 300;
@@ -249,7 +249,7 @@ public class InGameUI : MonoBehaviour {
 		break;
 			case(9):
 			GameObject.FindGameObjectWithTag ("Player").transform.position = spawns [6].position;
-				GameObject.FindGameObjectWithTag ("Player").transform.rotation = spawns [6].transform.rotation;
+				GameObject.FindGameObjectWithTag ("Player").transform.rotation = spawns [6].rotation;
 				if(PlayerPrefs.GetInt("SelectedCar")==0){
 					truck1logslevel[4].SetActive(true);
 				}
@@ -263,7 +263,7 @@ public class InGameUI : MonoBehaviour {
 			break;
 			case 10:
 				GameObject.FindGameObjectWithTag ("Player").transform.position = spawns [7].position;
-				GameObject.FindGameObjectWithTag ("Player").transform.rotation = spawns [7].transform.rotation;
+				GameObject.FindGameObjectWithTag ("Player").transform.rotation = spawns [7].rotation;
 				if(PlayerPrefs.GetInt("SelectedCar")==0){
 					truck1logslevel[5].SetActive(true);
 				}
@@ -277,7 +277,7 @@ public class InGameUI : MonoBehaviour {
 				break;
 			case 11:
 				GameObject.FindGameObjectWithTag ("Player").transform.position = spawns [8].position;
-				GameObject.FindGameObjectWithTag ("Player").transform.rotation = spawns [8].transform.rotation;
+				GameObject.FindGameObjectWithTag ("Player").transform.rotation = spawns [8].rotation;
 				if(PlayerPrefs.GetInt("SelectedCar")==0){
 					truck1logslevel[6].SetActive(true);
 				}
@@ -291,7 +291,7 @@ public class InGameUI : MonoBehaviour {
 				break;
 			case 12:
 				GameObject.FindGameObjectWithTag ("Player").transform.position = spawns [9].position;
-				GameObject.FindGameObjectWithTag ("Player").transform.rotation = spawns [9].transform.rotation;
+				GameObject.FindGameObjectWithTag ("Player").transform.rotation = spawns [9].rotation;
 				if(PlayerPrefs.GetInt("SelectedCar")==0){
 					truck1logslevel[7].SetActive(true);
 				}
@@ -305,7 +305,7 @@ public class InGameUI : MonoBehaviour {
 				break;
 			case 13:
 				GameObject.FindGameObjectWithTag ("Player").transform.position = spawns [10].position;
-				GameObject.FindGameObjectWithTag ("Player").transform.rotation = spawns [10].transform.rotation;
+				GameObject.FindGameObjectWithTag ("Player").transform.rotation = spawns [10].rotation;
 				Leveltexts [10].SetActive (true);
 				Levelsdata[10].SetActive(true);
 				TotalGameTime = 300;
@@ -313,7 +313,7 @@ public class InGameUI : MonoBehaviour {
 				break;
 			case 14:
 				GameObject.FindGameObjectWithTag ("Player").transform.position = spawns [11].position;
-				GameObject.FindGameObjectWithTag ("Player").transform.rotation = spawns [11].transform.rotation;
+				GameObject.FindGameObjectWithTag ("Player").transform.rotation = spawns [11].rotation;
 				if(PlayerPrefs.GetInt("SelectedCar")==0){
 					truck1logslevel[8].SetActive(true);
 				}
