@@ -29,7 +29,7 @@ public Button[] levels;
 			// Uses <=, so unlock value n enables buttons 0 through n, which always includes the
 			// first level.
 			if (i <= unlockedlevels) {
-				levels [i].GetComponent<Button> ().interactable = true;
+				levels [i].interactable = true;
 				// Removes the image on the first child, which shows the button as unlocked.
 				Destroy (levels[i].transform.GetChild (0).GetComponent<Image> ());
 			}
@@ -41,10 +41,10 @@ public Button[] levels;
 	void Update () {
 
 	}
-	public void OpenLevel(int a){
+	public void OpenLevel(int level){
 		aud.PlayOneShot (clp);
 		loading.SetActive (true);
-		PlayerPrefs.SetInt ("Level", a);
+		PlayerPrefs.SetInt ("Level", level);
 		ShowAds.Instance.InitializeAdmobInterstitial ();
 		// Assumes the game scene is the next scene in the build order after this one.
 		Application.LoadLevel (Application.loadedLevel+1);

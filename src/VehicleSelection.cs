@@ -58,7 +58,7 @@ public class VehicleSelection : MonoBehaviour {
 			 // always counts as owned.
 			 if(currCarPrice == 0 || PlayerPrefs.GetInt("Unlocked" + i) == i)
 		{
-			price.text  = "Mine".ToString();
+			price.text  = "Mine";
 		}
 		else
 		{
